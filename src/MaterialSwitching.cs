@@ -18,9 +18,9 @@ public class MaterialSwitching : MonoBehaviour {
 		if (Time.time > next)
 		{
 			next = Time.time + rate;
-			// Integer Random.Range never returns 3, so the value is 0 to 2. Red shows two times in
-			// three and blue one in three. Mat is a shared material, so every user of it changes.
-			randomNumber = Random.Range(0, 3);
+			// Integer Random.Range excludes its upper bound, so the value is 0 to 3 and red and blue
+			// come up alike. Mat is a shared material, so every user of it changes.
+			randomNumber = Random.Range(0, 4);
 			if (randomNumber == 0 || randomNumber == 2) {
 				Mat.color = Red;
 			}
