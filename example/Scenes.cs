@@ -46,7 +46,7 @@ public static class Scenes
 		patrol.waypoints = new Transform[3];
 		for (int i = 0; i < 3; i++)
 		{
-			var point = Obj("Waypoint" + (i + 1), environment, true, new Vector3(20 * i, 0, 40));
+			var point = Obj("Waypoint" + (i + 1), environment, true, new Vector3(20 * i, 0, 40 + 20 * (i % 2)));
 			point.AddComponent<Waypoint>();
 			patrol.waypoints[i] = point.transform;
 		}

@@ -38,6 +38,7 @@ namespace UnityEngine
 		public static void Start(string scene)
 		{
 			quit = false;
+			next = KeyCode.None;
 			Time.time = 0f;
 			Time.timeScale = 1f;
 			PlayerPrefs.Load();
