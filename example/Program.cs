@@ -16,7 +16,14 @@ public static class Player
 		Start();
 		string line;
 		while (!Host.quit && (line = Console.ReadLine()) != null)
-			Do(line);
+			try
+			{
+				Do(line);
+			}
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+			{
+				Console.WriteLine("can't read: " + line);
+			}
 	}
 
 	public static void Start()
@@ -34,7 +41,7 @@ public static class Player
 		var name = word.Length > 1 ? word[1] : null;
 		var body = GameObject.Find("Body");
 		var other = name == null ? null : GameObject.Find(name);
-		if (other == null && "enter exit hit".Contains(word[0]))
+		if (other == null && new[] { "enter", "exit", "hit" }.Contains(word[0]))
 		{
 			Console.WriteLine("no " + name + " here");
 			return;

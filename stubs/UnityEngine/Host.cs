@@ -80,7 +80,7 @@ namespace UnityEngine
 					Call(b, "Start");
 				}
 			foreach (var b in Live())
-				if (Alive(b))
+				if (b.started && Alive(b))
 					Call(b, "Update");
 			foreach (var r in routines.ToArray())
 				if (!r.owner.gameObject.activeInHierarchy)
@@ -97,7 +97,7 @@ namespace UnityEngine
 					Call(r.owner, r.method);
 				}
 			foreach (var b in Live())
-				if (Alive(b))
+				if (b.started && Alive(b))
 					Call(b, "LateUpdate");
 			Input.down = KeyCode.None;
 			if (pending != null)
