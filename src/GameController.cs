@@ -123,7 +123,7 @@ public class GameController : MonoBehaviour
 		{
 			Clock.SetActive(false);
 		}
-		if (Input.GetKeyDown(KeyCode.Escape))
+		if (Input.GetKeyDown(KeyCode.Escape) && !successPopUp.activeSelf && !failPopUp.activeSelf)
          {  
          	Debug.Log("Escape Key Pause PopUp Loaded");
          	clickSound();

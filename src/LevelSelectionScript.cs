@@ -70,7 +70,7 @@ public class LevelSelectionScript : MonoBehaviour {
 	/// <summary>
 	/// Dispatches on the button's tag, and a tag that matches nothing does nothing. For "1" to
 	/// "10", LevelCounter is set before the objective panel is activated, because the scripts there
-	/// read it in Start.
+	/// read it when it is enabled.
 	/// </summary>
 	public void LevelSelectionButtonHandler(Button Btn)
 	{

@@ -37,9 +37,11 @@ public class ObjectiveScript : MonoBehaviour {
 	public GameObject Objective10;
 
 	// Use this for initialization
-	void Start () {
-		// LevelCounter is read once in Start, so it must be set before this object first becomes
-		// active. A value outside 1 to 10 shows no objective.
+	void OnEnable () {
+		// LevelCounter is read each time this object becomes active, so it must be set before. Only
+		// its level's objective shows; a value outside 1 to 10 shows none.
+		foreach (GameObject objective in new GameObject[] { Objective1, Objective2, Objective3, Objective4, Objective5, Objective6, Objective7, Objective8, Objective9, Objective10 })
+			objective.SetActive (false);
 		if (GameConstants.LevelCounter == 1) {
 			Objective1.SetActive (true);
 		}

@@ -95,12 +95,15 @@ public class Jobs : Game
 	[Fact]
 	public void Objective()
 	{
+		PlayerPrefs.SetInt(GameConstants.PLAYER_PREF_LEVELS_UNLOCKED, 2);
 		Menu();
 		Do("click Play", "click Career", "wait 0.1", "click 1", "wait 0.1");
 		Assert.True(Shown("Objective1") && !Shown("Objective2"));
 		Do("click Back");
 		Assert.True(Shown("LevelSelection") && !Shown("Objective"));
-		Do("click 1", "wait 0.1", "key escape", "wait 0.1");
+		Do("click 2", "wait 0.1");
+		Assert.True(Shown("Objective2") && !Shown("Objective1"));
+		Do("key escape", "wait 0.1");
 		Assert.True(Shown("LevelSelection") && !Shown("Objective"));
 		Do("click 1", "click Next");
 		Assert.False(Shown("PreGame") || GoogleMobileAdsDemoScript.admobinstance.bannerShown);

@@ -43,12 +43,13 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
+			var was = activeInHierarchy;
 			active = value;
-			if (activeInHierarchy)
+			if (activeInHierarchy && !was)
 				Wake();
 		}
 
-		// Awake runs once, when an object is first active in the hierarchy.
+		// Awake runs once, when an object is first active in the hierarchy; OnEnable each time it becomes so.
 		void Wake()
 		{
 			foreach (var b in GetComponents<MonoBehaviour>())
@@ -126,10 +127,13 @@ namespace UnityEngine
 
 		internal void Wake()
 		{
-			if (awake)
-				return;
-			awake = true;
-			Host.Call(this, "Awake");
+			if (!awake)
+			{
+				awake = true;
+				Host.Call(this, "Awake");
+			}
+			if (enabled)
+				Host.Call(this, "OnEnable");
 		}
 
 		/// <summary>Runs the routine at once up to its first yield; the frame loop goes on with it.</summary>
