@@ -7,7 +7,7 @@ public class Logo : MonoBehaviour {
 		// The logo takes 1/2.5 of the screen width and a quarter of its height. MainMenu loads
 		// after 10 seconds.
 		GetComponent<GUITexture>().pixelInset=new Rect(0,0,Screen.width/2.5f,Screen.height/4);
-		Invoke("a1",10);
+		Invoke("LoadMainMenu",10);
 	}
 	
 	// Update is called once per frame
@@ -18,7 +18,7 @@ public class Logo : MonoBehaviour {
 		speed+=speed;
 	
 	}
-	void a1(){
+	void LoadMainMenu(){
 		Application.LoadLevel("MainMenu");
 	
 	}
