@@ -6,12 +6,11 @@ public class HealthManager : MonoBehaviour {
 	/// <summary>
 	/// Health is counted in hits, from 10 down to 0.
 	/// </summary>
-	private int intCounter = 10;
-	private float floatCounter;
+	private int health = 10;
 	public Image healthBar;
 	// Use this for initialization
 	void Start () {
-		intCounter = 10;
+		health = 10;
 	}
 	
 	// Update is called once per frame
@@ -27,12 +26,12 @@ public class HealthManager : MonoBehaviour {
 			// Only hits against "Objects" faster than 2 units per second cost health.
 			if (C.relativeVelocity.magnitude > 2f) {
 				Handheld.Vibrate ();
-				intCounter--;
-				if (intCounter == 0) {
+				health--;
+				if (health == 0) {
 					
 					GameConstants.isLevelFailed = true;
 					// Health goes back to 10 right after a fail, so the next run starts full.
-					intCounter = 10;
+					health = 10;
 				}
 
 			}
@@ -43,10 +42,9 @@ public class HealthManager : MonoBehaviour {
 		
 	private void ScaleBar(){
 		if(healthBar != null){
-			floatCounter = intCounter;
 			Vector3 newScale = healthBar.rectTransform.localScale;
 			// For example, 7 hits left gives an x scale of 0.7.
-			newScale.x = ( floatCounter)/ 10;
+			newScale.x = health / 10f;
 			healthBar.rectTransform.localScale = newScale;
 
 
